@@ -56,7 +56,7 @@ namespace ComPlay
                 // read.
                 if (elements[0].Equals("$GPRMC"))
                 {
-                    if (!elements[2].Equals(""))
+                    if (elements[2].Equals("A"))
                     {
                         if (!regex1.IsMatch(elements[2]) && !regex2.IsMatch(elements[2]))
                         {
@@ -100,9 +100,9 @@ namespace ComPlay
                 string J = NMEACoord.Substring(0, len);
                 string C = NMEACoord.Substring(len, NMEACoord.Length - len);
                 int J2 = 0;
-                // A bad degree part only warns, and the value continues with 0 degrees.
+                // A bad degree part warns and, like any other failure, leaves an empty coordinate.
                 try { J2 = System.Convert.ToInt16(J); }
-                catch (Exception e) { MessageBox.Show("Warning! " + e.Message); }
+                catch (Exception e) { MessageBox.Show("Warning! " + e.Message); return ""; }
                 // Invariant culture makes '.' the decimal separator on any locale.
                 double C2 = double.Parse(C, CultureInfo.InvariantCulture);
 
