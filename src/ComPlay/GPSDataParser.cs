@@ -97,21 +97,21 @@ namespace ComPlay
                 len = 3;
             try
             {
-                string J = NMEACoord.Substring(0, len);
-                string C = NMEACoord.Substring(len, NMEACoord.Length - len);
-                int J2 = 0;
+                string degrees = NMEACoord.Substring(0, len);
+                string minutes = NMEACoord.Substring(len, NMEACoord.Length - len);
+                int degreeValue = 0;
                 // A bad degree part warns and, like any other failure, leaves an empty coordinate.
-                try { J2 = System.Convert.ToInt16(J); }
+                try { degreeValue = System.Convert.ToInt16(degrees); }
                 catch (Exception e) { MessageBox.Show("Warning! " + e.Message); return ""; }
                 // Invariant culture makes '.' the decimal separator on any locale.
-                double C2 = double.Parse(C, CultureInfo.InvariantCulture);
+                double minuteValue = double.Parse(minutes, CultureInfo.InvariantCulture);
 
-                double K = J2 * 1d + C2 / 60d;
+                double decimalDegrees = degreeValue * 1d + minuteValue / 60d;
 
                 if (hemi == "S" || hemi == "W")
-                    K = -K;
+                    decimalDegrees = -decimalDegrees;
 
-                string coord = K.ToString(CultureInfo.InvariantCulture);
+                string coord = decimalDegrees.ToString(CultureInfo.InvariantCulture);
                 return coord;
             }
             catch (Exception e) { MessageBox.Show(e.Message); }
