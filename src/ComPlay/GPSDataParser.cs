@@ -74,9 +74,7 @@ namespace ComPlay
 
             // Every record ends in '\n', so the array always ends with an empty string. With no
             // usable sentence, that empty string is all it holds.
-            string[] a = gpsOutput.ToString().Split('\n');
-
-            return a;
+            return gpsOutput.ToString().Split('\n');
         }
         /*
                 Latitude         N  34 03.0602   (34.0510A)
@@ -106,13 +104,12 @@ namespace ComPlay
                 // Invariant culture makes '.' the decimal separator on any locale.
                 double minuteValue = double.Parse(minutes, CultureInfo.InvariantCulture);
 
-                double decimalDegrees = degreeValue * 1d + minuteValue / 60d;
+                double decimalDegrees = degreeValue + minuteValue / 60d;
 
                 if (hemi == "S" || hemi == "W")
                     decimalDegrees = -decimalDegrees;
 
-                string coord = decimalDegrees.ToString(CultureInfo.InvariantCulture);
-                return coord;
+                return decimalDegrees.ToString(CultureInfo.InvariantCulture);
             }
             catch (Exception e) { MessageBox.Show(e.Message); }
             // Any other failure shows a message and leaves an empty coordinate in the record.
