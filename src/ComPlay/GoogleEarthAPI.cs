@@ -91,7 +91,7 @@ namespace ComPlay
         {
             try
             {
-                _iapplicationGE.SetCamera(cameraInfo as EARTHLib.CameraInfoGE, speed);
+                _iapplicationGE.SetCamera(cameraInfo, speed);
             }
             catch (System.Exception e)
             {
@@ -186,7 +186,7 @@ namespace ComPlay
         {
             try
             {
-                _iapplicationGE.SetFeatureView(feature as EARTHLib.FeatureGE, speed);
+                _iapplicationGE.SetFeatureView(feature, speed);
             }
             catch (System.Exception e)
             {
@@ -253,7 +253,7 @@ namespace ComPlay
         {
             try
             {
-                _iapplicationGE.ShowDescriptionBalloon(feature as EARTHLib.FeatureGE);
+                _iapplicationGE.ShowDescriptionBalloon(feature);
             }
             catch (System.Exception e)
             {
